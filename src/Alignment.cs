@@ -1,0 +1,14 @@
+using UnityEngine;
+	/// <summary>
+	/// Screen anchor values; None is 0 and means no alignment.
+	/// </summary>
+	public enum Alignment
+	{
+	None = 0,
+	LeftTop = 1,
+	RightTop = 2,
+	LeftBot = 3,
+	RightBot = 4,
+	MiddleTop = 5,
+	MiddleBot = 6,
+	}
