@@ -138,6 +138,7 @@ public class GameMenu : MonoBehaviour
 	}
 
 	void LoadMyResources(){
+		buttonClick = Resources.Load<AudioClip>("buttonClick");
 	}
 	IEnumerator Load(){
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);

@@ -212,6 +212,14 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 	{
 		isEnemyHitDown=false;
 	}
+	void ZombieRun()
+	{
+		PlayAudioClip(zombieFootStep, transform.position, 1.0f);
+	}
+	void ZombieHitPlayer()
+	{
+		PlayAudioClip(playerHit1, player.position, 1.0f);
+	}
 	/// <summary>
 	/// Plays the clip twice: once from a new object at the given position, once on this object's
 	/// AudioSource.

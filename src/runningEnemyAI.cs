@@ -221,6 +221,16 @@ if (Vector3.Distance (_me.position, player.position) >= attackDist){
 	isEnemyHitDown=false;
 	
 }
+
+	void ZombieRun()
+	{
+		PlayAudioClip(zombieFootStep, transform.position, 1.0f);
+	}
+
+	void ZombieHitPlayer()
+	{
+		PlayAudioClip(playerHit1, player.position, 1.0f);
+	}
 		
 		void PlayAudioClip(AudioClip clip, Vector3 position, float volume) {
 			// Each call creates a new GameObject with its own AudioSource.
