@@ -56,9 +56,7 @@ namespace UnityEngine
 					script.started = true;
 					script.Call("Start");
 				}
-			foreach (MonoBehaviour script in Live())
-				if (script.started && Runs(script))
-					script.Call("Update");
+			Send("Update");
 			foreach (var call in invokes.ToArray())
 				if (Time.time >= call.due)
 				{
@@ -74,11 +72,16 @@ namespace UnityEngine
 					routines.Remove(r);
 					r.owner.StartCoroutine(r.routine);
 				}
-			foreach (MonoBehaviour script in Live())
-				if (script.started && Runs(script))
-					script.Call("OnGUI");
+			Send("OnGUI");
 			if (nextLevel >= 0)
 				Load(nextLevel);
+		}
+
+		static void Send(string method)
+		{
+			foreach (MonoBehaviour script in Live())
+				if (script.started && Runs(script))
+					script.Call(method);
 		}
 
 		static MonoBehaviour[] Live()

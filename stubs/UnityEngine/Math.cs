@@ -106,7 +106,7 @@ namespace UnityEngine
 		public static Quaternion LookRotation(Vector3 forward)
 		{
 			double yaw = Math.Atan2(forward.x, forward.z), pitch = Math.Atan2(-forward.y, Math.Sqrt(forward.x * forward.x + forward.z * forward.z));
-			return Euler((float)(pitch * 180 / Math.PI), (float)(yaw * 180 / Math.PI), 0);
+			return Euler(Degrees(pitch), Degrees(yaw), 0);
 		}
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
