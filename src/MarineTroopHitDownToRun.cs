@@ -168,15 +168,15 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 						
 			Vector3 direction = player.transform.position - transform.position;
 			RaycastHit hit;
-			// The int overload excludes the upper bound, so i is 0 to 4 and a hit starts on about
-			// one frame in five.
-			int i = Random.Range(0, 5);
+			// The int overload excludes the upper bound, so randomNo is 0 to 4 and a hit starts on
+			// about one frame in five.
+			int randomNo = Random.Range(0, 5);
 			
 			// The ray counts any collider in the player's direction, not only the player.
 			if (Physics.Raycast(transform.position,direction,out hit)){
 				Debug.DrawRay(transform.position, transform.position * 2, Color.green);
 				
-				if(i==0){
+				if(randomNo==0){
 					isZombieHitPlayer=true;
 					Vector3 inDirection = hit.point - transform.position;
 					Vector3 outDirection = Vector3.Reflect(inDirection, hit.normal);

@@ -174,12 +174,12 @@ if (Vector3.Distance (_me.position, player.position) >= attackDist){
 		if(Physics.Raycast(transform.position,dir, out hit)){
 		if(randomNo==0){
 			isZombieHitPlayer=true;
-			Vector3 torg = hit.point - transform.position;
-			Vector3 newVector = Vector3.Reflect(torg,hit.normal);
+			Vector3 inDirection = hit.point - transform.position;
+			Vector3 outDirection = Vector3.Reflect(inDirection,hit.normal);
 		
 			
 			Debug.DrawLine(transform.position, hit.point, Color.red);
-			Debug.DrawRay(hit.point, newVector, Color.green);
+			Debug.DrawRay(hit.point, outDirection, Color.green);
 		// isZombieHit keeps ZombieHitPlayer from being queued again until PlayAudioClip clears it.
 		if(!isZombieHit)
 		{
