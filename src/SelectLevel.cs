@@ -34,7 +34,7 @@ public class SelectLevel : MonoBehaviour
 	{
 	}
 	
-	IEnumerator DoSomething() {
+	IEnumerator WaitOneSecond() {
 		yield return new WaitForSeconds(1);
 	}
 
@@ -46,7 +46,7 @@ public class SelectLevel : MonoBehaviour
 
 		Handheld.StartActivityIndicator ();
 
-		DoSomething ();
+		WaitOneSecond ();
 
 	}
 

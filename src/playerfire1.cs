@@ -32,13 +32,13 @@ public class playerfire1 : MonoBehaviour {
 		goToNext = false;
 		isLevel2 = false;
 	}
-	IEnumerator DoSomething () {
+	IEnumerator WaitOneSecond () {
 		yield return new WaitForSeconds(1);
 	}
 	private void Load () {
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator();
-		DoSomething();
+		WaitOneSecond();
 	}
 	void Update () {
 	}

@@ -46,14 +46,14 @@ goToNext=false;
 	isLevel2=false;
 	
 }
-IEnumerator DoSomething () {
+IEnumerator WaitOneSecond () {
         yield return new WaitForSeconds(1);
     }
 void Load(){
         Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
         // Calling a coroutine method without StartCoroutine does not run its body.
-        DoSomething();
+        WaitOneSecond();
     }
 
 void Update () {

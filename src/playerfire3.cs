@@ -44,14 +44,14 @@ goToNext=false;
 	isLevel2=false;
 	
 }
-IEnumerator DoSomething () {
+IEnumerator WaitOneSecond () {
         yield return new WaitForSeconds(1);
     }
 void Load(){
         Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
         // Without StartCoroutine this wait never runs, so loading starts immediately.
-        DoSomething();
+        WaitOneSecond();
     }
 
 void Update () {
