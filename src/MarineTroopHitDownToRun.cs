@@ -66,7 +66,6 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 			// Turns toward the player, then zeroes pitch and roll so the body stays upright.
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(player.position - _me.position), Time.deltaTime * 9);
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			Vector3 moveForward = _me.TransformDirection(0, 0, localSpeed);
 			
 			model.animation[attackAnim.name].wrapMode = WrapMode.Loop;			
 		}

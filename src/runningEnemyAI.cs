@@ -81,7 +81,6 @@ if (Vector3.Distance (_me.position, player.position) >= attackDist){
 			// so the enemy stays upright.
 			_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation (player.position - _me.position), Time.deltaTime * 9.0f);
 	       	_me.eulerAngles = new Vector3(0,_me.eulerAngles.y,0);
-	    		Vector3 direction = _me.TransformDirection(0,0,localSpeed);
 				model.animation[attackAnim.name].wrapMode=WrapMode.Loop;
 		}else
 		{
