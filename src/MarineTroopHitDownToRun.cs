@@ -29,7 +29,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 	public static bool isZombieHitPlayer=false;
 	public bool isDrawBloodTexture=false;
 	float damage=0.5f;
-	public static bool isEnemyHitDown = false;
+	public bool isEnemyHitDown = false;
 	bool isEnemyReloadComplete = false;	
 	public static bool isAttck = false;	
 	public static bool isEnemyAttack = false;
@@ -130,7 +130,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 				isAttacked = true;
 				isEnemyAttack = true;
 				if(GamePlay.missionTex && !GamePlay.isPause)
-				GamePlay.playerHealth -= 0.2f;				
+				GamePlay.playerHealth -= damage * Time.deltaTime;				
 				Attack();
 				// Holds the soldier in place while attacking; the chase branch releases it with
 				// None.
@@ -232,6 +232,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		source.volume=volume;
 		source.minDistance=20.0f;
 		source.Play();
+		Destroy(go, clip.length);
 		
 		audio.PlayOneShot(clip, 2f);
 		isZombieHit = false;

@@ -46,7 +46,7 @@ public Transform playerForDist;
  float damage=0.5f;
  public GameObject muzzleFlash;
  public int zombieActivationDistance=60;
- public static bool isEnemyHitDown;
+ public bool isEnemyHitDown;
  bool isEnemyReloadComplete;
  public static bool isAttck;
  public static bool isEnemyAttack;
@@ -232,7 +232,8 @@ if (Vector3.Distance (_me.position, player.position) >= attackDist){
 	}
 		
 		void PlayAudioClip(AudioClip clip, Vector3 position, float volume) {
-			// Each call creates a new GameObject with its own AudioSource.
+			// Each call creates a new GameObject with its own AudioSource, destroyed once the clip has
+			// played.
 			GameObject go = new GameObject("One shot audio");
 			go.transform.position = position;
 			AudioSource source = go.AddComponent<AudioSource>();
@@ -240,6 +241,7 @@ if (Vector3.Distance (_me.position, player.position) >= attackDist){
 			source.volume = volume;
 			source.minDistance=20;
 			source.Play();
+			Destroy(go, clip.length);
 			audio.PlayOneShot(clip,2);
 			isZombieHit=false;
 			

@@ -8,9 +8,9 @@ public class standToSit : MonoBehaviour
 		
 	public AnimationClip sit;
 	/// <summary>
-	/// Static, so all instances share it; Start resets it.
+	/// Set once this object has played the sit animation; Start resets it.
 	/// </summary>
-	public static bool isanim=false;
+	public bool isanim=false;
 
 	void Start ()
 {

@@ -163,7 +163,10 @@ public class GameTests
 		Assert.InRange(near.position.z, -20, -15);
 		Assert.True(GameObject.Find("e5Model").transform.animation.IsPlaying("moveAnim"));
 		Assert.Contains("sound zombieFootStep", running);
+		far.position = new Vector3(0, 0, 45);
 		string attacking = Run("wait 4");
+		// e5's knockdown from 5 s to 7 s does not stop e1's chase.
+		Assert.InRange(far.position.z, 0, 27);
 		Assert.True(near.gameObject.GetComponent<runningEnemyAI>().muzzleFlash.activeSelf);
 		Assert.True(GameObject.Find("e5Model").transform.animation.IsPlaying("attackAnim"));
 		// Each attack sound plays twice; at most one attack sound in 2 s.
@@ -188,6 +191,11 @@ public class GameTests
 		float health = GamePlay.playerHealth;
 		Run("wait 1");
 		Assert.Equal(health, GamePlay.playerHealth);
+		// Two seconds of attacks cost one health, whatever the frame rate; each sound's object goes
+		// once its clip has played.
+		Assert.InRange(health, 98, 99.5f);
+		Run("destroy e2", "wait 1.1");
+		Assert.False(GameObject.Find("One shot audio"));
 	}
 
 	[Fact]
@@ -205,6 +213,13 @@ public class GameTests
 	{
 		Level(2);
 		Assert.True(GameObject.Find("e3").transform.animation.IsPlaying("sit"));
+		// A second sitting soldier in the scene sits as well.
+		AnimationClip sit = GameObject.Find("e3").GetComponent<standToSit>().sit;
+		GameObject second = GameObject.Find("e5");
+		second.GetComponent<Animation>().AddClip(sit, sit.name);
+		second.AddComponent<standToSit>().sit = sit;
+		Run("wait 0.02");
+		Assert.True(second.transform.animation.IsPlaying("sit"));
 	}
 
 	[Fact]

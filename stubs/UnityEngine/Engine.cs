@@ -21,6 +21,7 @@ namespace UnityEngine
 		public static readonly List<string> drawn = new List<string>();
 		internal static List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
 		internal static List<(MonoBehaviour owner, IEnumerator routine, float due, int frame)> routines = new List<(MonoBehaviour, IEnumerator, float, int)>();
+		internal static List<(Object obj, float due)> destroys = new List<(Object, float)>();
 		internal static int frame, nextLevel = -1;
 		internal static float tapX, tapY;
 		internal static bool tapTaken;
@@ -39,7 +40,7 @@ namespace UnityEngine
 			Load(0);
 		}
 
-		/// <summary>Start, Update, due Invokes, coroutines, then OnGUI; a LoadLevel takes effect at the end.</summary>
+		/// <summary>Start, Update, due Invokes, coroutines, OnGUI, then due Destroys; a LoadLevel takes effect at the end.</summary>
 		public static void Frame(float tapX = -1, float tapY = -1, KeyCode key = KeyCode.None, string button = null)
 		{
 			Engine.tapX = tapX;
@@ -73,6 +74,12 @@ namespace UnityEngine
 					r.owner.StartCoroutine(r.routine);
 				}
 			Send("OnGUI");
+			foreach (var d in destroys.ToArray())
+				if (Time.time >= d.due)
+				{
+					destroys.Remove(d);
+					Object.Destroy(d.obj);
+				}
 			if (nextLevel >= 0)
 				Load(nextLevel);
 		}
@@ -101,6 +108,7 @@ namespace UnityEngine
 				Object.Destroy(go);
 			invokes.Clear();
 			routines.Clear();
+			destroys.Clear();
 			nextLevel = -1;
 			Application.loadedLevel = level;
 			build(level);

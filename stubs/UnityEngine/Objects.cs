@@ -19,6 +19,12 @@ namespace UnityEngine
 			return obj is not null && !obj.destroyed;
 		}
 
+		/// <summary>Destroys the object once t seconds of scaled time have passed.</summary>
+		public static void Destroy(Object obj, float t)
+		{
+			Engine.destroys.Add((obj, Time.time + t));
+		}
+
 		public static void Destroy(Object obj)
 		{
 			obj.destroyed = true;
@@ -32,7 +38,7 @@ namespace UnityEngine
 	}
 
 	public class Texture : Object { }
-	public class AudioClip : Object { }
+	public class AudioClip : Object { public float length = 1; }
 	public class AnimationClip : Object { public float length = 1; }
 	public class GUISkin : Object { public GUIStyle[] customStyles; }
 	public class GUIStyle { public string name; }
